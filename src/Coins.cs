@@ -7,11 +7,11 @@ public class Coins : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// Keeps passing over the list, turning each coin on with 30% chance, until 11 activations
-		// are counted.
+		// Keeps passing over the list, turning each coin that is still off on with 30% chance, until
+		// 11 coins are on.
 		while (active <= 10) {
 			for (int i = 0; i < coins.Count; i++) {
-				if (Random.Range (0f, 1f) < 0.3f && active <= 10) {
+				if (!coins [i].activeSelf && Random.Range (0f, 1f) < 0.3f && active <= 10) {
 					coins [i].SetActive (true);
 					active++;
 				}

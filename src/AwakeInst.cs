@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds one car per ship and leaves only the ship chosen in the menu active.
+/// </summary>
+public class AwakeInst : MonoBehaviour {
+
+	public static AwakeInst Insatnce;
+	public GameObject[] Cars;
+
+	void Awake () {
+		Insatnce = this;
+		for (int i = 0; i < Cars.Length; i++)
+			Cars[i].SetActive(i == Global.TrainSelect);
+	}
+}
