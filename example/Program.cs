@@ -37,8 +37,10 @@ static class Program {
 		Say(9, "speed upgrade cost " + price + ", level now " + shop.sliders[1].value + ", its button shown " + shop.buybutton[1].activeSelf + ", score " + shop.Score.text + ", ads " + GBNHZshow.Instance.shown);
 		shop.SaveLocalData();
 		Say(11, "ship 1 table: boom " + Global.ships[1].boom + ", damage " + Global.ships[1].damage + ", range " + Global.ships[1].range + ", bullettime " + Global.ships[1].bullettime);
-		shop.UpdateScore(-50000);
-		Say(10, "UpdateScore(-50000): score " + shop.Score.text);
+		shop.RemoveMoney();
+		string removed = shop.Score.text;
+		shop.UpdateScore(250);
+		Say(10, "RemoveMoney: score " + removed + ", UpdateScore(250): score " + shop.Score.text);
 
 		shop.PanelTournament.SetActive(true);
 		TournamentManager tournament = Object.FindObjectOfType<TournamentManager>();
