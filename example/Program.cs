@@ -36,7 +36,7 @@ static class Program {
 		shop.buyUP(2);
 		Say(9, "speed upgrade cost " + price + ", level now " + shop.sliders[1].value + ", its button shown " + shop.buybutton[1].activeSelf + ", score " + shop.Score.text + ", ads " + GBNHZshow.Instance.shown);
 		shop.SaveLocalData();
-		Say(11, "ship 1 table: boom " + Global.ships[1].boom + ", damage " + Global.ships[1].damage + ", range " + Global.ships[1].range + ", bullettime " + Global.ships[1].bullettime);
+		Say(11, "ship 1 table: health " + Global.ships[1].health + ", speed " + Global.ships[1].speed + ", rotationspeed " + Global.ships[1].rotationspeed + ", canon " + Global.ships[1].canon + ", range " + Global.ships[1].range);
 		shop.RemoveMoney();
 		string removed = shop.Score.text;
 		shop.UpdateScore(250);

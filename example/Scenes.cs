@@ -113,8 +113,9 @@ public static class Scenes {
 
 		Coins coins = Add<Coins>("Coins");
 		coins.coins = new List<GameObject>(Many("Coin", 20, false));
+		AudioClip pickup = new AudioClip();
 		foreach (GameObject coin in coins.coins) {
-			coin.AddComponent<AudioSource>();
+			coin.AddComponent<AudioSource>().clip = pickup;
 			GameObject reward = Make("RewardText", false);
 			reward.AddComponent<Text>();
 			reward.AddComponent<FadeAway>();

@@ -24,7 +24,8 @@ public class Coin : MonoBehaviour {
 		if (other.tag == "Player") {
 			gameObject.SetActive(false);
 			PlayerPrefs.SetInt("Score", PlayerPrefs.GetInt("Score") + 10);
-			audio.Play ();
+			// The coin's own source stops with the coin, so the clip plays from the coin's place.
+			AudioSource.PlayClipAtPoint(audio.clip, transform.position);
 			RewardText.SetActive (true);
 			tgGame.Instance.coinsCollected += 1;
 		}

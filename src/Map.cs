@@ -51,10 +51,11 @@ public class Map : MonoBehaviour {
 		objectsOnTheMap.Add(objectOnTheMapAdd);
 	}
 	public void Remove(GameObject _worldGO){
-		// Removes only the first match; an absent object is ignored.
+		// Removes only the first match and destroys its mark; an absent object is ignored.
 		i = 0;
 		while(i < objectsOnTheMap.Count){
 			if (objectsOnTheMap[i].WorldGO == _worldGO) {
+				Destroy(objectsOnTheMap[i].MapGO);
 				objectsOnTheMap.RemoveAt(i);
 				i = objectsOnTheMap.Count + 10; // stop cycle
 			}

@@ -47,13 +47,12 @@ public class Timer : MonoBehaviour {
 
 
 
-		// A second is counted once 0.99 s have built up and the remainder is dropped, so the
-		// display drifts against real time.
-		if (milsec >= 0.99f)
+		// A second is counted once 1 s has built up, and the remainder is kept.
+		if (milsec >= 1f)
 
 		{
 
-			milsec = 0;
+			milsec -= 1f;
 
 			sec = sec + 1;
 
@@ -73,9 +72,9 @@ public class Timer : MonoBehaviour {
 
 
 
-		// формирование строки таймера
+		// формирование строки таймера; hundredths stop at .99, so the time never reads 1.00
 
-		timer = min.ToString("00")+"."+sec.ToString("00")+milsec.ToString(".00");
+		timer = min.ToString("00")+"."+sec.ToString("00")+System.Math.Min(milsec, 0.99f).ToString(".00");
 
 		timerLeft.text = timer;
 

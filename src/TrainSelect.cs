@@ -122,12 +122,12 @@ public class TrainSelect : MonoBehaviour {
 	public void SaveLocalData()
 	{
 		for(int i = 0; i < Global.ships.Length; i++){
-			// Despite the name this only reads PlayerPrefs; the slot suffixes 0..3 map to
-			// different stats than firstload writes (health, speed, rotationspeed, canon).
-			Global.ships[i].boom = PlayerPrefs.GetFloat("Svalue" + i+"0",0);
-			Global.ships[i].damage = PlayerPrefs.GetFloat("Svalue" + i+"1",0);
-			Global.ships[i].range = PlayerPrefs.GetFloat("Svalue" + i+"2",0);
-			Global.ships[i].bullettime = PlayerPrefs.GetFloat("Svalue" + i+"3",0);
+			// Despite the name this only reads PlayerPrefs, from the slots firstload and buyUP write.
+			Global.ships[i].health = PlayerPrefs.GetFloat("Svalue" + i+"0",0);
+			Global.ships[i].speed = PlayerPrefs.GetFloat("Svalue" + i+"1",0);
+			Global.ships[i].rotationspeed = PlayerPrefs.GetFloat("Svalue" + i+"2",0);
+			Global.ships[i].canon = (int)PlayerPrefs.GetFloat("Svalue" + i+"3",0);
+			Global.ships[i].range = PlayerPrefs.GetFloat("Svalue" + i+"4",0);
 		}
 	}
 

@@ -92,11 +92,28 @@ namespace UnityEngine {
 		public float drag;
 	}
 
+	public class AudioClip : Object { }
+
+	/// <summary>As in the engine, a source plays only while enabled on an active object.</summary>
 	public class AudioSource : Behaviour {
-		public bool isPlaying;
+		public AudioClip clip;
+		bool playing;
+
+		public bool isPlaying {
+			get { return playing && enabled && gameObject.activeInHierarchy; }
+		}
 
 		public void Play(){
-			isPlaying = true;
+			playing = enabled && gameObject.activeInHierarchy;
+		}
+
+		/// <summary>Plays the clip on a new object of its own, named as the engine names it.</summary>
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position){
+			GameObject oneShot = new GameObject("One shot audio");
+			oneShot.transform.position = position;
+			AudioSource source = oneShot.AddComponent<AudioSource>();
+			source.clip = clip;
+			source.Play();
 		}
 	}
 

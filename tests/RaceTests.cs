@@ -24,7 +24,9 @@ public class RaceTests : GameTest {
 		Assert.False(coin.gameObject.activeSelf);
 		Assert.Equal(10, PlayerPrefs.GetInt("Score"));
 		Assert.Equal(1, tgGame.Instance.coinsCollected);
-		Assert.True(coin.GetComponent<AudioSource>().isPlaying);
+		AudioSource sound = GameObject.Find("One shot audio").GetComponent<AudioSource>();
+		Assert.True(sound.isPlaying);
+		Assert.Same(coin.GetComponent<AudioSource>().clip, sound.clip);
 		Scenes.Run(1f);
 		Assert.InRange(coin.RewardText.GetComponent<Text>().color.a, 0.4f, 0.6f);
 		Scenes.Run(1.1f);
@@ -54,8 +56,10 @@ public class RaceTests : GameTest {
 		GameObject zombie = new GameObject("Zombie");
 		map.AddNew(zombie, null);
 		Assert.Same(map.BackGround, map.objectsOnTheMap[1].MapTr.parent);
+		GameObject mark = map.objectsOnTheMap[1].MapGO;
 		map.Remove(zombie);
 		Assert.Single(map.objectsOnTheMap);
+		Assert.True(mark == null);
 	}
 
 	[Fact]

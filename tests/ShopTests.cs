@@ -87,11 +87,13 @@ public class ShopTests : GameTest {
 	public void StoredUpgradesAreReadIntoTheShipTable(){
 		Open("MainMenu");
 		PlayerPrefs.SetFloat("Svalue30", 7f);
-		PlayerPrefs.SetFloat("Svalue32", 9f);
+		PlayerPrefs.SetFloat("Svalue33", 6f);
 		TrainSelect.Instance.SaveLocalData();
-		Assert.Equal(7f, Global.ships[3].boom);
-		Assert.Equal(9f, Global.ships[3].range);
-		Assert.Equal(5f, Global.ships[3].bullettime);
+		Assert.Equal(7f, Global.ships[3].health);
+		Assert.Equal(3f, Global.ships[3].rotationspeed);
+		Assert.Equal(6, Global.ships[3].canon);
+		Assert.Equal(6f, Global.ships[3].range);
+		Assert.Equal(1.2f, Global.ships[3].boom);
 	}
 
 	[Fact]
