@@ -34,22 +34,22 @@ public class MenuManager : MonoBehaviour {
 		// the flag is set to 1, then the flag is cleared.
 		if (PlayerPrefs.HasKey("levels")) {
 			if(PlayerPrefs.GetInt("levels",0) == 1){
-				SelectMenu(2);
+				SelectMenu(levelsSelector);
 				// Builds the stars for the saved Location, which LoadPlayerData must already have
 				// restored.
 				UpdateStars(lvlButtons.Length);
 				PlayerPrefs.SetInt("levels",0);
 			}
 			else
-				SelectMenu(0);
+				SelectMenu(mainMenuSelector);
 		}
 	}
 
 	/* Открыть выбранное меню */
 	void SelectMenu(int i){
-		LevelMenu.gameObject.SetActive (i==2?true:false);
-		LocationsMenu.gameObject.SetActive (i==1?true:false);
-		MainMenu.gameObject.SetActive (i==0?true:false);
+		LevelMenu.gameObject.SetActive (i==levelsSelector);
+		LocationsMenu.gameObject.SetActive (i==locationsSelector);
+		MainMenu.gameObject.SetActive (i==mainMenuSelector);
 	}
 
 	/*	Загрузка игрового сохранения */
