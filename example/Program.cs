@@ -52,7 +52,7 @@ static class Program {
 		Scenes.Run(0.1f);
 		Coins coins = Object.FindObjectOfType<Coins>();
 		Say(14, coins.coins.Count(c => c.activeSelf) + " coins placed");
-		GameObject car = AwakeInst.Insatnce.Cars[Global.TrainSelect];
+		GameObject car = AwakeInst.Instance.Cars[Global.TrainSelect];
 		Collider body = car.GetComponent<Collider>();
 		Coin coin = coins.coins.First(c => c.activeSelf).GetComponent<Coin>();
 		coin.gameObject.SendMessage("OnTriggerEnter", body);

@@ -5,11 +5,11 @@ using UnityEngine;
 /// </summary>
 public class AwakeInst : MonoBehaviour {
 
-	public static AwakeInst Insatnce;
+	public static AwakeInst Instance;
 	public GameObject[] Cars;
 
 	void Awake () {
-		Insatnce = this;
+		Instance = this;
 		for (int i = 0; i < Cars.Length; i++)
 			Cars[i].SetActive(i == Global.TrainSelect);
 	}

@@ -5,7 +5,7 @@ public class DestroyRagdoll : MonoBehaviour {
 	public Transform player;
 	// Use this for initialization
 	void Start () {
-		player = AwakeInst.Insatnce.Cars[Global.TrainSelect].transform;
+		player = AwakeInst.Instance.Cars[Global.TrainSelect].transform;
 	}
 	
 	// Update is called once per frame

@@ -64,7 +64,7 @@ public class Map : MonoBehaviour {
 	}
 	// Use this for initialization
 	void Start () {
-		Player = AwakeInst.Insatnce.Cars [Global.TrainSelect].transform;
+		Player = AwakeInst.Instance.Cars [Global.TrainSelect].transform;
 		// Throws if no active object named finish exists.
 		AddNew(GameObject.Find("finish"), finishSprite);
 	}

@@ -5,7 +5,7 @@ using Xunit;
 
 public class RaceTests : GameTest {
 	static GameObject Car(){
-		return AwakeInst.Insatnce.Cars[Global.TrainSelect];
+		return AwakeInst.Instance.Cars[Global.TrainSelect];
 	}
 
 	static void Hit(GameObject target, GameObject by){
@@ -45,7 +45,7 @@ public class RaceTests : GameTest {
 		Global.TrainSelect = 2;
 		Open("level1");
 		Map map = Map.Instance;
-		Assert.False(AwakeInst.Insatnce.Cars[0].activeSelf);
+		Assert.False(AwakeInst.Instance.Cars[0].activeSelf);
 		Car().transform.position = new Vector3(200f, 0f, 100f);
 		Car().transform.eulerAngles = new Vector3(0f, 90f, 0f);
 		Scenes.Run(Scenes.Step);
