@@ -9,13 +9,11 @@ public class pSpawn : MonoBehaviour {
 
 	public bool on;
 	public int Col;
-	private Transform trpl;
-	private pSpawns spwns;
+	private Transform player;
 	private GameObject go;
 	private float t;
 	public float tdelay;
-	private int ttt;
-	private float dst1, dst2, dst;
+	private float dstMin, dstMax, dst;
 
 
 	
@@ -23,9 +21,9 @@ public class pSpawn : MonoBehaviour {
 	void Start () {
 		Col = 0;
 		t = 0;
-		dst1 = 50f;
-		dst2 = 100f;
-		trpl = RCCCarControllerV2.Instance.transform;
+		dstMin = 50f;
+		dstMax = 100f;
+		player = RCCCarControllerV2.Instance.transform;
 		// Only the renderer goes; the point stays in place, invisible.
 		Object.Destroy(GetComponent<MeshRenderer>());
 	}
@@ -33,7 +31,7 @@ public class pSpawn : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (Time.timeScale != 0f) {
-			trpl = RCCCarControllerV2.Instance.transform;
+			player = RCCCarControllerV2.Instance.transform;
 			t -= Time.deltaTime;
 			if (t <= 0f) {
 				t = 0f;
@@ -41,15 +39,15 @@ public class pSpawn : MonoBehaviour {
 				on = false;
 			}
 			if (t == 0f) {
-				dst = Vector3.Distance (transform.position, (trpl.position + (trpl.forward * 15f)));
+				dst = Vector3.Distance (transform.position, (player.position + (player.forward * 15f)));
 				if (pSpawns.Instance.maxCol > pSpawns.Instance.ColFromOthers 
 				    && Random.Range(0, 100) < 40 
-				    && dst > dst1 
-				    && dst < dst2) {
+				    && dst > dstMin 
+				    && dst < dstMax) {
 					// The same random value goes on x and z, giving a diagonal offset.
 					float x = Random.RandomRange (-1.3f, 1.3f);
 					go = (Instantiate (pSpawns.Instance.goZombies, transform.position + new Vector3 (x, 0f, x), Quaternion.identity)) as GameObject;
-					go.transform.LookAt (trpl);
+					go.transform.LookAt (player);
 					on = false;
 					t = tdelay;
 					Col++;
