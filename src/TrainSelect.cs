@@ -43,7 +43,7 @@ public class TrainSelect : MonoBehaviour {
 	/// Static, so the purchase count survives scene reloads and drives the ad shown every third
 	/// upgrade.
 	/// </summary>
-	static int ind; //счетчик покупок
+	static int upgradesBought; //счетчик покупок
 	private static TrainSelect _instance;
 	
 	/* Эмуляция синглетона */
@@ -79,7 +79,7 @@ public class TrainSelect : MonoBehaviour {
 		for (int i = 0; i < trains.Length; i++)
 			trains[i].SetActive(false);
 
-		// cost gets one entry per price label and is filled in by mag; entries it skips stay 0.
+		// cost gets one entry per price label and is filled in by updateUpgrades; entries it skips stay 0.
 		cost = new float[money.Length];
 		trainmass = new int[trains.Length];
 	
@@ -99,7 +99,7 @@ public class TrainSelect : MonoBehaviour {
 		Hardness.value = Global.ships [0].range;
 		trains [0].SetActive (true);
 		play ();
-		mag ();
+		updateUpgrades ();
 		for(int i=0; i < sliders.Length; i++){
 			if(sliders[i].value == sliders[i].maxValue)
 				buybutton [i].SetActive (false);
@@ -115,7 +115,7 @@ public class TrainSelect : MonoBehaviour {
 			PanelMainMenu.SetActive (false);
 			PanelTournament.SetActive (true);
 		}
-		mag ();
+		updateUpgrades ();
 		play ();
 	}
 
@@ -407,7 +407,7 @@ public class TrainSelect : MonoBehaviour {
 		Debug.Log (Global.TrainSelect);
 
 
-		mag ();
+		updateUpgrades ();
 		play();
 
 
@@ -418,7 +418,7 @@ public class TrainSelect : MonoBehaviour {
 	public void buyUP(int i)
 	{
 
-		// Price comes from cost, which mag fills; a slot mag never priced costs 0.
+		// Price comes from cost, which updateUpgrades fills; a slot it never priced costs 0.
 		int spent = (int) cost [i];//узнать сколько стоит прокачка
 
 		if (PlayerPrefs.GetInt ("Score", 0) >= spent) {//если хватает денег то списываем деньги
@@ -433,12 +433,12 @@ public class TrainSelect : MonoBehaviour {
 
 			scoreadd = PlayerPrefs.GetInt("Score",0);
 			Score.text = scoreadd.ToString ();
-			mag ();		//проверить покупку и обновить данные на slider
+			updateUpgrades ();		//проверить покупку и обновить данные на slider
 
-			ind++;
+			upgradesBought++;
 
 			// An ad every third upgrade bought, counted across scenes.
-			if ((ind % 3) == 0) {
+			if ((upgradesBought % 3) == 0) {
 				GBNHZshow.Instance.ShowWithDelay(4);
 			}
 			
@@ -487,7 +487,7 @@ public class TrainSelect : MonoBehaviour {
 		Debug.Log (Global.TrainSelect);
 
 		if (PlayerPrefs.GetInt ("store", 0) >= 0)
-			mag ();
+			updateUpgrades ();
 
 		play();
 	}
@@ -498,7 +498,7 @@ public class TrainSelect : MonoBehaviour {
 	{
 
 	}
-	void mag(){
+	void updateUpgrades(){
 		for (int i=0; i<sliders.Length; i++) {
 			// Only raises sliders toward the stored value; it never lowers them.
 			if(sliders[i].value < PlayerPrefs.GetFloat("Svalue"+Global.TrainSelect+""+i,0))
@@ -508,15 +508,14 @@ public class TrainSelect : MonoBehaviour {
 		// Starts at 1, so slot 0 never gets a price. Price is 100 per stored level: level 3 costs
 		// 300; level 0 leaves the button and price unchanged.
 		for (int i = 1; i < money.Length; i++) {
-			float numoney = 0;
-			int checkUP = (int)PlayerPrefs.GetFloat ("Svalue" + Global.TrainSelect + "" + i, 0);
-			numoney += checkUP * 100;
-			if (numoney != 0) {
+			int level = (int)PlayerPrefs.GetFloat ("Svalue" + Global.TrainSelect + "" + i, 0);
+			float price = level * 100;
+			if (price != 0) {
 				if (i == 1 || i == 2) // ширина и продолжительность
 					buybutton [i].SetActive (true);
 				money [i].gameObject.SetActive (true);
-				money [i].text = numoney.ToString ();
-				cost [i] = numoney;
+				money [i].text = price.ToString ();
+				cost [i] = price;
 
 			}
 		}
