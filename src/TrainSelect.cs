@@ -79,7 +79,8 @@ public class TrainSelect : MonoBehaviour {
 		for (int i = 0; i < trains.Length; i++)
 			trains[i].SetActive(false);
 
-		// cost gets one entry per price label and is filled in by updateUpgrades; entries it skips stay 0.
+		// cost gets one entry per price label and is filled in by updateUpgrades; entries it skips
+		// stay 0.
 		cost = new float[money.Length];
 		trainmass = new int[trains.Length];
 	
